@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 
 namespace StartTMs
 {
@@ -11,6 +12,31 @@ namespace StartTMs
         static bool myConfigurationOpened = false;
         static bool myMeasurementStarted = false;
         static bool myMeasurementStopped = false;
+
+        static void Main(string[] args)
+        {
+            CANoe.Application appCom = new CANoe.Application();
+            appCom.OnOpen += myFunctionConfigOpened;
+            appCom.Open(args[0]);
+            while (!myConfigurationOpened)
+                Thread.Sleep(100);
+
+            CANoe.Measurement myMeasurement = (CANoe.Measurement)appCom.Measurement;
+            myMeasurement.OnStart += myFunctionMeasurementStarted;
+            myMeasurement.OnStop += myFunctionMeasurementStopped;
+            myMeasurement.Start();
+            while (!myMeasurementStarted)
+                Thread.Sleep(100);
+
+            foreach (CANoe.TestEnvironment myTestEnvironment in appCom.Configuration.TestSetup.TestEnvironments)
+                foreach (CANoe.TestModule myTestModule in myTestEnvironment.TestModules)
+                {
+                    myTestModule.OnStop += myFunctionForStop;
+                    myTestModule.Start();
+                }
+            while (!myMeasurementStopped)
+                Thread.Sleep(100);
+        }
 
         static void myFunctionForStop(CANoe.eTestModuleStopReason reason)
         {
