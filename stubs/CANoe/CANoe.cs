@@ -57,7 +57,7 @@ namespace CANoe
         public void Start()
         {
             lock (running) running.Add(this);
-            timer = new Timer(state => End(eTestModuleStopReason.cTestModuleEnd), null, milliseconds, -1);
+            timer = new Timer(state => End(eTestModuleStopReason.cTestModuleEnd), null, milliseconds, Timeout.Infinite);
         }
 
         internal void End(eTestModuleStopReason reason)
