@@ -15,8 +15,8 @@ public class ProgramTests
         bool ended = process.WaitForExit(2500);
         process.Kill();
         Assert.True(ended);
-        string n = Environment.NewLine;
-        Assert.Equal("The test module was executed completely." + n + "The test module was stopped by measurement stop. " + n,
+        string newLine = Environment.NewLine;
+        Assert.Equal("The test module was executed completely." + newLine + "The test module was stopped by measurement stop. " + newLine,
             process.StandardOutput.ReadToEnd());
     }
 }
